@@ -1,12 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
-using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
-using System.Windows.Resources;
 using Microsoft.Xna.Framework;
 
 namespace MsgSummary
