@@ -167,8 +167,20 @@ namespace System.Windows.Controls
 
     public class ListBox : FrameworkElement
     {
-        public IEnumerable ItemsSource { get; set; }
-        public List<object> Items => ItemsSource == null ? new List<object>() : ItemsSource.Cast<object>().ToList();
+        private IEnumerable itemsSource;
+
+        // As in Silverlight, the items are read from the source once, when it is set.
+        public IEnumerable ItemsSource
+        {
+            get { return itemsSource; }
+            set
+            {
+                itemsSource = value;
+                Items = value.Cast<object>().ToList();
+            }
+        }
+
+        public List<object> Items { get; private set; } = new List<object>();
         public DataTemplate ItemTemplate { get; set; }
         internal override IEnumerable<FrameworkElement> Parts => Items.Select(item => (FrameworkElement)Xaml.Load(ItemTemplate.Markup, null, item));
     }
