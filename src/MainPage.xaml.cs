@@ -41,7 +41,7 @@ namespace MsgSummary
 
 
         //嵌入退出程序
-        private void ApplicationBarIconButton_Click(object sender, EventArgs e)
+        private void exit_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("确定要退出程序吗？", "退出提示", MessageBoxButton.OKCancel) == MessageBoxResult.OK)
             {
@@ -52,7 +52,7 @@ namespace MsgSummary
             }
         }
         //嵌入关于
-        private void ApplicationBarIconButton_Click_1(object sender, EventArgs e)
+        private void about_Click(object sender, EventArgs e)
         {
             MessageBox.Show("作者：DrariFen：1.0", "关于", MessageBoxButton.OK);
         }

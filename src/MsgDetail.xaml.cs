@@ -94,7 +94,7 @@ namespace MsgSummary
         }
 
         //用短信发送当前内容
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void send_Click(object sender, RoutedEventArgs e)
         {
             SmsComposeTask sm = new SmsComposeTask();
             // This assumes getMsg matched at least one element. An empty list has no item 0 to
