@@ -28,15 +28,15 @@ namespace MsgSummary
         {
 
         }
-        //解决 跳转导航()传参MsgName=按钮的Content值 和 按钮的Name值
+        //解决 跳转导航()传参MsgTitle=按钮的Content值 和 MsgName=按钮的Name值
         private void btn_Click(object sender, RoutedEventArgs e)
         {
             // Navigate returns before the target page loads, so the two statics set below are in
             // place when MsgDetail's Loaded reads them.
             NavigationService.Navigate(new Uri("/MsgDetail.xaml", UriKind.Relative));
-            MsgName = (sender as Button).Content.ToString();
+            MsgTitle = (sender as Button).Content.ToString();
             // The button's Name must equal the element name used for that theme in MsgClass.xml.
-            MsgTitle = (sender as Button).Name;
+            MsgName = (sender as Button).Name;
         }
 
 

@@ -26,7 +26,7 @@ namespace MsgSummary
 
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            this.PageTitle.Text = MainPage.MsgName;
+            this.PageTitle.Text = MainPage.MsgTitle;
 
             getMsg(num);
         }
@@ -38,7 +38,7 @@ namespace MsgSummary
              // Name whose first msg child has an id equal to num. Ids are assumed to run
              // 1..getCount() with no gaps.
              XDocument xmlDoc = XDocument.Load("MsgClass.xml");
-            var query = from str in xmlDoc.Descendants(MainPage.MsgTitle)
+            var query = from str in xmlDoc.Descendants(MainPage.MsgName)
                              where (int)str.Element("msg").Attribute("id") == num
                              select
                                 new Models.funny()
@@ -55,7 +55,7 @@ namespace MsgSummary
         public int getCount()
         {
             XDocument xmlDoc = XDocument.Load("MsgClass.xml");
-            var query = from str in xmlDoc.Descendants(MainPage.MsgTitle)
+            var query = from str in xmlDoc.Descendants(MainPage.MsgName)
                         select
                            new Models.funny()
                            {
