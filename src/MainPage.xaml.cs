@@ -47,8 +47,7 @@ namespace MsgSummary
             {
                 // Calling Exit on a new XNA Game instance is what ends the app when the user
                 // confirms.
-                Microsoft.Xna.Framework.Game app = new Microsoft.Xna.Framework.Game();
-                app.Exit();
+                new Game().Exit();
             }
         }
         //嵌入关于

@@ -34,16 +34,16 @@ namespace MsgSummary
         //linq读取xml文本专用方法
         public void getMsg(int num)
         {
-             // Each call reloads MsgClass.xml and keeps elements named after the chosen button's
-             // Name whose first msg child has an id equal to num. Ids are assumed to run
-             // 1..getCount() with no gaps.
-             XDocument xmlDoc = XDocument.Load("MsgClass.xml");
-            var query = from str in xmlDoc.Descendants(MainPage.MsgName)
-                             where (int)str.Element("msg").Attribute("id") == num
+            // Each call reloads MsgClass.xml and keeps elements named after the chosen button's
+            // Name whose first msg child has an id equal to num. Ids are assumed to run
+            // 1..getCount() with no gaps.
+            XDocument xmlDoc = XDocument.Load("MsgClass.xml");
+            var query = from element in xmlDoc.Descendants(MainPage.MsgName)
+                             where (int)element.Element("msg").Attribute("id") == num
                              select
                                 new Models.funny()
                                 {
-                                    Msg = str.Element("msg").Value,
+                                    Msg = element.Element("msg").Value,
                                 };
 
             // The query is deferred, so the filter runs when the ListBox enumerates it. No match
@@ -55,14 +55,13 @@ namespace MsgSummary
         public int getCount()
         {
             XDocument xmlDoc = XDocument.Load("MsgClass.xml");
-            var query = from str in xmlDoc.Descendants(MainPage.MsgName)
+            var query = from element in xmlDoc.Descendants(MainPage.MsgName)
                         select
                            new Models.funny()
                            {
-                               Msg = str.Element("msg").Value,
+                               Msg = element.Element("msg").Value,
                            };
-            int count = query.Count();
-            return count;
+            return query.Count();
         }
 
         //返回首页
@@ -99,7 +98,7 @@ namespace MsgSummary
             SmsComposeTask sm = new SmsComposeTask();
             // This assumes getMsg matched at least one element. An empty list has no item 0 to
             // read.
-            sm.Body = ((listbox.Items[0]) as Models.funny).Msg;
+            sm.Body = (listbox.Items[0] as Models.funny).Msg;
             sm.Show();
         }
     }
